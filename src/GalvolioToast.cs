@@ -20,15 +20,15 @@ internal static class GalvolioToast
    /// </summary>
    internal static string Show(bool test) { return ShowFor(AppId, test, false); } internal static string ShowFor(string appId, bool test, bool silent)
    { try { Type managerType=Type.GetType("Windows.UI.Notifications.ToastNotificationManager" + Notifications, true), xmlType=Type.GetType("Windows.Data.Xml.Dom.XmlDocument" + Xml, true), toastType=Type.GetType("Windows.UI.Notifications.ToastNotification" + Notifications, true), notifierType=Type.GetType("Windows.UI.Notifications.ToastNotifier" + Notifications, true);
-            System.Reflection.MethodInfo create=managerType.GetMethod("CreateToastNotifier", new[]{typeof(string)}); object notifier=create.Invoke(null, new object[]{appId});
+            object notifier=managerType.GetMethod("CreateToastNotifier", new[]{typeof(string)}).Invoke(null, new object[]{appId});
             // Any nonzero Setting counts as blocked by Windows. If reading Setting fails with the
             // one HResult checked here, the code goes on and still tries to show the toast; any
             // other failure is rethrown to the outer catch.
             var setting=notifierType.GetProperty("Setting"); try { if (setting != null && Convert.ToInt32(setting.GetValue(notifier, null)) != 0) return "windows-disabled"; } catch (System.Reflection.TargetInvocationException blocked) { if (blocked.InnerException==null || blocked.InnerException.HResult != unchecked((int)0x80070490)) throw; }
-            object xml=Activator.CreateInstance(xmlType); string text=test?"Тестовое уведомление Ановы.":"У вас новое событие. Открыть Анову."; var load=xmlType.GetMethod("LoadXml", new[]{typeof(string)});
+            object xml=Activator.CreateInstance(xmlType); string text=test?"Тестовое уведомление Ановы.":"У вас новое событие. Открыть Анову.";
             // The protocol launch value routes a click on the toast to the app's URI scheme rather
             // than to a COM activator.
-            load.Invoke(xml, new object[]{"<toast activationType=\"protocol\" launch=\"anovachat-notification:open\"><visual><binding template=\"ToastGeneric\"><text>Анова</text><text>"+text+"</text></binding></visual></toast>"});
+            xmlType.GetMethod("LoadXml", new[]{typeof(string)}).Invoke(xml, new object[]{"<toast activationType=\"protocol\" launch=\"anovachat-notification:open\"><visual><binding template=\"ToastGeneric\"><text>Анова</text><text>"+text+"</text></binding></visual></toast>"});
             // Test and event notices get different tags, and silent sets SuppressPopup so the
             // toast is added without a popup.
             object toast=Activator.CreateInstance(toastType, new object[]{xml}); toastType.GetProperty("Tag").SetValue(toast,test?"galvolio-test":"galvolio-inbox",null); toastType.GetProperty("SuppressPopup").SetValue(toast,silent,null); notifierType.GetMethod("Show").Invoke(notifier,new object[]{toast}); return "submitted";
